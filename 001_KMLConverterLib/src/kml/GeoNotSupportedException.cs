@@ -1,0 +1,12 @@
+using System;
+
+namespace KMLConverterLib.kml
+{
+	public class GeoNotSupportedException : System.ApplicationException
+	{	
+		public GeoNotSupportedException() {
+		
+		}
+		
+	}
+}
