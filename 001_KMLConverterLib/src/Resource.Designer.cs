@@ -51,7 +51,7 @@ namespace KMLConverterLib {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to ,.
+        ///   Looks up a localized string similar to Please choose the character that separates the columns..
         /// </summary>
         internal static string csv_separator {
             get {
@@ -60,30 +60,9 @@ namespace KMLConverterLib {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to 8
-        ///10
-        ///10
-        ///10
-        ///4,6
-        ///..
-        ///8.
-        ///200
-        ///3,4
-        ///1,2
-        ///1.
-        ///10
-        ///100
-        ///0
-        ///0
-        ///0
-        ///WGS 84,3,0
-        ///87000,5.970000000
-        ///0,0
-        ///Map Datum,Pesaro 51(x),-13,-348,292,0,0,-1,-7.1
-        ///Position Format,Lat/Lon DegDec
-        ///Position Offset,0,0
-        ///Radius,2
-        ///Waypoint File Version,1.0.
+        ///   Looks up a localized string similar to All settings are made.
+        ///
+        ///Click Finish to import the points. Lines whose longitude is not a number, such as a header line, are skipped..
         /// </summary>
         internal static string csvfinal {
             get {
@@ -92,11 +71,9 @@ namespace KMLConverterLib {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to OziExplorer Waypoint File Version 1.1
-        ///WGS 84
-        ///Reserved 2
-        ///Reserved 3
-        ///10.
+        ///   Looks up a localized string similar to This wizard imports points from a text file whose columns are separated by a character (CSV).
+        ///
+        ///The next page shows the file. Then choose the character that separates the columns, and the columns that hold [rest of string was truncated]&quot;;.
         /// </summary>
         internal static string csvintro {
             get {
