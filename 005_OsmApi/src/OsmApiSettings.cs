@@ -66,6 +66,14 @@ namespace OsmApi
             return settings;
         }
 
+        public static void writeSettings(OsmApiSettings settings, String path)
+        {
+            Stream savefileStream = new FileStream(path, FileMode.Create);
+            System.Runtime.Serialization.IFormatter serializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            serializer.Serialize(savefileStream, settings);
+            savefileStream.Close();
+        }
+
         /// <summary>
         /// Matches on the full type name alone and ignores the assembly name, so the file still
         /// loads after the assembly version changes.
