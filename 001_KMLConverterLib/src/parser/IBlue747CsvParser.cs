@@ -51,11 +51,11 @@ namespace KMLConverterLib.parser {
 		protected override Placemark getPlacemarkFromLine(String line, int counter) {
 			Placemark resultPlacemark = null;
 			try {
-				// Fields are taken by position from the iBlue header: 5 latitude, 7 longitude, 9
-				// height. The N/S and E/W columns are not read.
+				// Fields are taken by position from the iBlue header: 5 latitude, 6 N/S, 7 longitude,
+				// 8 E/W, 9 height. S and W make the value negative.
 				string[] parts = line.Split(',');
-				String lat = parts[5];
-				String lon = parts[7];
+				String lat = parts[6] == "S" ? "-" + parts[5] : parts[5];
+				String lon = parts[8] == "W" ? "-" + parts[7] : parts[7];
 				String height = parts[9];
 				// The unit is replaced by a space, not removed, e.g. "123m" becomes "123 ".
 				height = height.Replace('m', ' ');

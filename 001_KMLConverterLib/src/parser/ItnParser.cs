@@ -48,17 +48,12 @@ namespace KMLConverterLib.parser
 
 		private string getNumber(string input)
 		{
-			// Takes only the first run of digits, so a sign or an existing decimal point is
-			// dropped.
-			System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(input, @"[0-9]+");
+			// Takes the first run of digits with its sign.
+			System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(input, @"-?[0-9]+");
 			string result = m.ToString();
-			int insertPos = 1;
-			// Seven digits get two places before the point ("5123456" → "51.23456"); any other
-			// length gets one ("812345" → "8.12345"). No digits make Insert throw, and the line is
-			// skipped.
-			if(result.Length == 7)
-				insertPos = 2;
-			result = result.Insert(insertPos, ".");
+			// The value is in 1/100000 degree ("5123456" → "51.23456", "-812345" → "-8.12345"). No
+			// digits make Parse throw, and the line is skipped.
+			result = (long.Parse(result) / 100000m).ToString(System.Globalization.CultureInfo.InvariantCulture);
 			return result;
 		}
 	}

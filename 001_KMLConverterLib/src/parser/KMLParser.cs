@@ -33,10 +33,10 @@ namespace KMLConverterLib.parser
             XmlSerializer ser = new XmlSerializer(typeof(KmlType));
 
                 //KMZ handling:
-            if (filename.Contains(".kmz"))
+            if (filename.ToLower().Contains(".kmz"))
             {
-                // The test is a case-sensitive substring, so a path holding ".kmz" anywhere takes
-                // this branch, while ".KMZ" does not.
+                // The test is a substring in any case, as in ParserFactory, so a path holding
+                // ".kmz" or ".KMZ" anywhere takes this branch.
                 ZipFile file = new ZipFile(filename);
 
                 foreach (ZipEntry entry in file)

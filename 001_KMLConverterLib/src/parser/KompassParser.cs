@@ -13,6 +13,12 @@ namespace KMLConverterLib.parser
             settings = new CSVSetting();
             // Kompass lines are read in latitude/longitude order.
             settings.LatLong = true;
+            // Comma separated, no optional columns; the wizard is not run, so the controler is set here.
+            controler = new CSVWizardControler();
+            controler.SEPARATOR = ",";
+            controler.LATITUDE = settings.LatLong ? 0 : 1;
+            controler.LONGITUDE = settings.LatLong ? 1 : 0;
+            controler.ALTITUDE = controler.NAME = controler.DESCRIPTION = -1;
 
         }
 

@@ -43,10 +43,10 @@ namespace KMLConverterLib.parser {
                 
 				String completetext = reader.ReadToEnd ();
 				// Lowercasing makes key matching case-insensitive, and line breaks become spaces
-				// so a value always ends at a space.
+				// so a value always ends at a space (one is added at the end).
 				completetext = completetext.ToLower();
 				completetext = completetext.Replace ("\r", " ");
-				completetext = completetext.Replace ("\n", " ");
+				completetext = completetext.Replace ("\n", " ") + " ";
 				// Starting at 1 skips a match at the very first character, which would be a key
 				// with no section before it.
 				int index1 = 1, index2=1, index3=1, index4=1;
@@ -60,8 +60,7 @@ namespace KMLConverterLib.parser {
 					index2 = completetext.IndexOf ("=", index2+1);
 					index3 = completetext.IndexOf (" ", index2+1);
 					// The substring runs one character past the value to take in the trailing
-					// space. If the last value has no space after it, index3 is -1 and the
-					// Substring call throws.
+					// space; a space appended to the text ends the last value too.
 					String xk = completetext.Substring(index2+1, index3-index2);
 					
 					// The Y value is the first ykoord after the X value, so the pairs are matched
