@@ -52,19 +52,16 @@ namespace KMLConverterLib.kml {
         }
 
         /// <summary>
-        /// Turns a coordinate into a fixed-width digit string without a decimal point: six digits
-        /// below 10, seven from 10 up. For example 8.5 becomes "850000" and 48.1372 becomes
-        /// "4813720". Longer values are cut, not rounded.
+        /// Turns a coordinate into degrees times 100000 without a decimal point: the integer part
+        /// with its sign, then five decimals. For example 8.5 becomes "850000", 48.1372 becomes
+        /// "4813720", -8.5 "-850000" and 120.5 "12050000". Longer values are cut, not rounded.
         /// </summary>
         private string getValue(double wert) {
-            int targetLength = 6;
-            if (wert >= 10) {
-                targetLength = 7;
-            }
             // The en-US provider guarantees a point as decimal separator, so the split below finds
-            // the fraction part.
-            string value = Convert.ToString(wert, provider);
+            // the fraction part; the fixed pattern never gives an exponent.
+            string value = wert.ToString("0.##########", provider);
             string[] array = value.Split('.');
+            int targetLength = array[0].Length + 5;
             value = array.Length > 1 ? array[0] + array[1] : array[0];
 
             if (value.Length < targetLength) {

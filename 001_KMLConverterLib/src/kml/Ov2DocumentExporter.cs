@@ -76,7 +76,7 @@ namespace KMLConverterLib.kml {
 			}
 			// Record length: 1 type byte + 4 length + 4 lon + 4 lat = 13, plus label and
 			// terminating zero; "Home" gives 18.
-			int l = 0x0d + label.Length + 1; // 13 + label + 0x0
+			int l = 0x0d + System.Text.Encoding.Default.GetByteCount(label) + 1; // 13 + label + 0x0
 			MemoryStream ms = new MemoryStream();
 			BinaryWriter bw = new BinaryWriter(ms, System.Text.Encoding.Default);
 			bw.Write(mytype);
