@@ -204,6 +204,7 @@ namespace KMLViews
             this.progressBar1.BackgroundImage = null;
             this.progressBar1.Font = null;
             this.progressBar1.Name = "progressBar1";
+            this.progressBar1.Step = 1;
 
             
             this.label1.AccessibleDescription = null;
