@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 
 using KMLConverterLib.calculator;
+using KMLConverterLib.converter;
 using KMLConverterLib.kml.utils;
 using KMLConverterLib.kml.serializer.kml21;
 

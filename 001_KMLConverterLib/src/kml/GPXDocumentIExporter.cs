@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using KMLConverterLib.gpx.serializer.gpx11;
 using KMLConverterLib.kml.utils;
 using System.Xml.Serialization;
 
 namespace KMLConverterLib.kml
 {
+    using KMLConverterLib.gpx.serializer.gpx11;
+
     /// <summary>
     /// Converts a Placemark to a Waypoint-XML
     /// </summary>

@@ -29,6 +29,21 @@ namespace KMLConverterLib.kml
 			return allplacemarks;
 		}
 
+		/// <summary>
+		/// Each track becomes one line with the track's name and description.
+		/// </summary>
+		public List<Placemark> getAllLinestrings()
+		{
+			List<Placemark> linestrings = new List<Placemark>();
+			foreach (Track track in this.tracklist)
+			{
+				Placemark line = new Placemark(track.Name, track.Description);
+				line.setLinestring(KMLConverterLib.kml.utils.PlacemarkUtils.getLinestring(track.Placemarklist));
+				linestrings.Add(line);
+			}
+			return linestrings;
+		}
+
 		public List<PlacemarkList> getAllPlacemarkLists()
 		{
 			// Returns the stored list itself, so callers that change it change this document.
@@ -57,6 +72,11 @@ namespace KMLConverterLib.kml
 		}
 
 		public KMLTreeNode getDocumentTreeNodes(string type)
+		{
+			throw new GeoNotSupportedException();
+		}
+
+		public List<Placemark> getListForFolder(object ft, string type)
 		{
 			throw new GeoNotSupportedException();
 		}

@@ -5,9 +5,7 @@ using KMLConverterLib.kml;
 using KMLConverterLib.bcr;
 using KMLConverterLib.calculator;
 using KMLConverterLib.kml.utils;
-using KMLConverterLib.kml.serializer.kml20;
 using System.Xml.Serialization;
-using KMLConverterLib.kml.descriptions;
 using System.Globalization;
 
 namespace KMLConverterLib.parser
