@@ -53,6 +53,9 @@ namespace KMLConverterLib.Tests
             }
         }
 
+        /// <summary>
+        /// The polygon placemark coming first is passed over, not the end of the folder.
+        /// </summary>
         [Fact]
         public void Kml21_points_lines_and_multigeometry_parts()
         {

@@ -127,6 +127,7 @@ namespace KMLConverterLib.kml.serializer.kml21 {
         [System.Xml.Serialization.XmlElementAttribute("LineString", typeof(LineStringType))]
         [System.Xml.Serialization.XmlElementAttribute("MultiGeometry", typeof(MultiGeometryType))]
         [System.Xml.Serialization.XmlElementAttribute("Point", typeof(PointType))]
+        [System.Xml.Serialization.XmlElementAttribute("Polygon", typeof(PolygonType))]
         public GeometryType Item1 {
             get {
                 return this.item1Field;
@@ -141,6 +142,7 @@ namespace KMLConverterLib.kml.serializer.kml21 {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(PointType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(LineStringType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(MultiGeometryType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PolygonType))]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://earth.google.com/kml/2.1")]
     public abstract class GeometryType : ObjectType {
@@ -196,12 +198,84 @@ namespace KMLConverterLib.kml.serializer.kml21 {
         [System.Xml.Serialization.XmlElementAttribute("LineString", typeof(LineStringType))]
         [System.Xml.Serialization.XmlElementAttribute("MultiGeometry", typeof(MultiGeometryType))]
         [System.Xml.Serialization.XmlElementAttribute("Point", typeof(PointType))]
+        [System.Xml.Serialization.XmlElementAttribute("Polygon", typeof(PolygonType))]
         public GeometryType[] Items {
             get {
                 return this.itemsField;
             }
             set {
                 this.itemsField = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Read so that a placemark holding a polygon has a geometry like any other (the documents
+    /// skip it) and is written back as it was read.
+    /// </summary>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://earth.google.com/kml/2.1")]
+    [System.Xml.Serialization.XmlRootAttribute("Polygon", Namespace="http://earth.google.com/kml/2.1", IsNullable=false)]
+    public class PolygonType : GeometryType {
+
+        private boundaryType outerBoundaryIsField;
+
+        private boundaryType[] innerBoundaryIsField;
+
+        /// <remarks/>
+        public boundaryType outerBoundaryIs {
+            get {
+                return this.outerBoundaryIsField;
+            }
+            set {
+                this.outerBoundaryIsField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("innerBoundaryIs")]
+        public boundaryType[] innerBoundaryIs {
+            get {
+                return this.innerBoundaryIsField;
+            }
+            set {
+                this.innerBoundaryIsField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://earth.google.com/kml/2.1")]
+    public class boundaryType {
+
+        private LinearRingType linearRingField;
+
+        /// <remarks/>
+        public LinearRingType LinearRing {
+            get {
+                return this.linearRingField;
+            }
+            set {
+                this.linearRingField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://earth.google.com/kml/2.1")]
+    public class LinearRingType : GeometryType {
+
+        private string coordinatesField;
+
+        /// <remarks/>
+        public string coordinates {
+            get {
+                return this.coordinatesField;
+            }
+            set {
+                this.coordinatesField = value;
             }
         }
     }
