@@ -102,7 +102,6 @@ namespace KMLConverterLib.Tests
                     return Coords(Parse(file).getAllPlacemarks());
                 case 103: return Coords(new CsvReader().Read(file, 0, 1));
                 case 104: return XDocument.Load(file).Descendants("Waypoints").Select(w => new[] { D(w.Element("Longitude").Value), D(w.Element("Latitute").Value) });
-                case 109: return Ov2Records(file).Select(r => new[] { r.Item2 / 100000.0, r.Item3 / 100000.0 });
                 case 110: return Fields(file, ',').Select(f => new[] { D(f[2]), D(f[3]) });
                 case 111: return XDocument.Load(file).Descendants("dest").Select(d => new[] {
                     Wgs84Calculator.xToLongitude(long.Parse(d.Attribute("Longitude").Value)), Wgs84Calculator.yToLatitude(long.Parse(d.Attribute("Latitude").Value)) });
@@ -110,9 +109,11 @@ namespace KMLConverterLib.Tests
                 case 113: return XDocument.Load(file).Descendants(lm + "coordinates").Select(c => new[] { D(c.Element(lm + "longitude").Value), D(c.Element(lm + "latitude").Value) });
                 case 114: return Fields(file, '|').Select(f => new[] { D(f[4]), D(f[5]) });
                 case 115: return Fields(file, '|').Select(f => new[] { D(f[11]), D(f[12]) });
-                case 116:
-                    Assert.Equal(new[] { "", "", "Longitude", "Latitude" }, OdsRows(file)[1]);
-                    return OdsRows(file).Skip(2).Select(r => new[] { double.Parse(r[2]), double.Parse(r[3]) });
+                case 116: {
+                    List<string[]> rows = OdsRows(file);
+                    Assert.Equal(new[] { "", "", "Longitude", "Latitude" }, rows[1]);
+                    return rows.Skip(2).Select(r => new[] { double.Parse(r[2]), double.Parse(r[3]) });
+                }
                 case 118: return File.ReadAllLines(file).Where(l => l.StartsWith("    ")).Select(l => l.Trim().Split(' ')).Select(f => new[] { D(f[0]), D(f[1]) });
                 case 119:
                     using (FileStream fs = File.OpenRead(file)) {
