@@ -6,6 +6,10 @@ using KMLConverterLib.kml.utils;
 using KMLConverterLib.parser;
 using Xunit;
 
+// The library works through fixed files (kml.lic, work.kml, tempdoc.kml, work.gpx,
+// csvsettings.dat under the work folder), so test classes must not run at the same time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace KMLConverterLib.Tests
 {
     /// <summary>
