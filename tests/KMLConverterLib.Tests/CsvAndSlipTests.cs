@@ -17,16 +17,15 @@ namespace KMLConverterLib.Tests
     {
         public CsvAndSlipTests()
         {
-            new KMLConverterLib.LC.LC().getLc();
+            TestHost.Begin();
         }
 
         /// <summary>
-        /// Copies a data file to a lower-case temp path (ParserFactory lower-cases the name it
-        /// hands to CSVParserIdentifier).
+        /// Copies a data file to a temp path whose folder is not all lower case, as users' are.
         /// </summary>
         private static string Copy(string name, string as_ = null)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "csvslips");
+            string dir = Path.Combine(Path.GetTempPath(), "CsvSlips");
             Directory.CreateDirectory(dir);
             string file = Path.Combine(dir, as_ ?? name);
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name), file, true);

@@ -31,7 +31,7 @@ namespace KMLConverterLib.Tests
 
         public ExporterTests()
         {
-            new KMLConverterLib.LC.LC().getLc();
+            TestHost.Begin();
             Directory.CreateDirectory(dir);
         }
 

@@ -20,13 +20,7 @@ namespace KMLConverterLib.Tests
     {
         public ParserTests()
         {
-            new KMLConverterLib.LC.LC().getLc();
-            // The program finds template.kml beside its exe (Application.StartupPath). Under
-            // dotnet test on Mono that path is the SDK's TestHostNetFramework folder, not this
-            // output folder, so the template is put beside the test host as it is beside the exe.
-            string template = FileUtils.getAppPath("template.kml");
-            if (!File.Exists(template))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "template.kml"), template, true);
+            TestHost.Begin();
         }
 
         private static IGeoDocument Open(string name)

@@ -175,6 +175,7 @@ namespace KMLConverterLib.parser
 
         public IParser getParser(String filename)
         {
+            String path = filename;
             // Lower-casing lets extensions match in any case.
             filename = filename.ToLower();
             // Extensions are found with Contains, not EndsWith, and the first test that matches
@@ -187,7 +188,7 @@ namespace KMLConverterLib.parser
             {
                 // For .csv and .txt, the parser comes from CSVParserIdentifier instead of a fixed
                 // code.
-                this.parser = CSVParserIdentifier.getParserForFile(filename);
+                this.parser = CSVParserIdentifier.getParserForFile(path);
             }
             else if (filename.Contains(".gpx"))
             {
