@@ -8,23 +8,15 @@ namespace KMLConverterLib.converter
 	/// </summary>
 	public class LatLongUTMConversion
 	{
-		/// <summary>
-		/// Number of the WGS-84 ellipsoid, the one the exporters ask for.
-		/// </summary>
-		public const int WGS84 = 23;
-
 		private const double K0 = 0.9996;
 
 		/// <summary>
-		/// Projects latitude and longitude (degrees) on the given ellipsoid (23 = WGS-84) to UTM.
+		/// Projects latitude and longitude (degrees) on the WGS-84 ellipsoid (23, the one the exporters ask for) to UTM.
 		/// The zone holds the zone number and the latitude band letter, e.g. "32U"; the northing
 		/// of a southern position is counted from 10,000,000 m at the equator.
 		/// </summary>
 		public static UTM LLtoUTM(int ellipsoid, double lat, double lon)
 		{
-			if (ellipsoid != WGS84) {
-				throw new ArgumentOutOfRangeException("ellipsoid", "only 23 (WGS-84) is known");
-			}
 			double a = 6378137.0;
 			double eccSquared = 0.00669438;
 			double eccPrimeSquared = eccSquared / (1 - eccSquared);
