@@ -81,6 +81,9 @@ namespace KMLViews
             InitializeComponent();
             // Wired after InitializeComponent, because the tree view is created there.
             treeViewKmlDocument.AfterSelect += new TreeViewEventHandler(treeView_afterSelect);
+            // Mono raises no CellContentClick for a column header, only ColumnHeaderMouseClick.
+            if (Type.GetType("Mono.Runtime") != null)
+                dataGridViewPlacemarks.ColumnHeaderMouseClick += delegate(object s, DataGridViewCellMouseEventArgs e) { dataGridViewPlacemarks_CellContentClick(s, new DataGridViewCellEventArgs(e.ColumnIndex, -1)); };
         }
 
         protected override void Dispose(bool disposing)
