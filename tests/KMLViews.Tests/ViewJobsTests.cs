@@ -186,6 +186,31 @@ public class ViewJobsTests : IDisposable
     }
 
     [Fact]
+    public void HeightProfileOfTheTickedPointsAndOfTheSelectedLine()
+    {
+        Listed()[3].setSelected(false);
+        List<string> shown = new List<string>();
+        lineGrid.Rows[0].Selected = true;
+        foreach (Control view in new Control[] { points, lines })
+        {
+            Click(view, "toolStripButtonHeight");   // opened beside the view, not as a dialog
+            foreach (Form f in Application.OpenForms)
+                if (f is KMLGMapView.HeightProfileForm) { shown.Add(f.Controls["labelAltitudeDifference"].Text); f.Close(); break; }
+        }
+        Assert.Equal(new[] { "14 m", "4 m" }, shown);
+    }
+
+    [Fact]
+    public void SpecificWritesTheFirstLinesGaussKruegerCoordinates()
+    {
+        string file = @"C:\temp\test.hoe";   // the fixed name; under Mono a file of that name here
+        Click(lines, "hToolStripMenuItem");
+        string[] rows = File.ReadAllLines(file);
+        File.Delete(file);
+        Assert.Equal(new[] { "   4468401.99\t5333215.09", "   4468972.33\t5334090.32", "   4469646.12\t5334864.99" }, rows);
+    }
+
+    [Fact]
     public void AppendAddsTheLineAndTheLineViewRefreshes()
     {
         Listed()[3].setSelected(false);
