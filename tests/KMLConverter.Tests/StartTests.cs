@@ -19,7 +19,7 @@ namespace KMLConverter.Tests
 
         public StartTests()
         {
-            new LC().getLc();
+            KMLConverterLib.Tests.TestHost.Begin();
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ public class ViewJobsTests : IDisposable
 
     public ViewJobsTests()
     {
-        new KMLConverterLib.LC.LC().getLc();
+        KMLConverterLib.Tests.TestHost.Begin();
         string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "tour.kml");
         IGeoDocument doc = new KMLConverterLib.parser.ParserFactory().getParser(file).parse(file);
         SplitContainer split = new SplitContainer();
