@@ -78,7 +78,7 @@ namespace KMLViews
 
         private void buttonClose_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
         private void updateProgressBar()

@@ -292,13 +292,14 @@ public class ViewJobsTests : IDisposable
                 {
                     ProgressBar bar = Field<ProgressBar>(f, "progressBar1");
                     progress.AddRange(new[] { bar.Value, bar.Maximum });
-                    return true;
+                    Field<Button>(f, "buttonClose").PerformClick();   // leave it as a user does
                 }
                 return false;
             };
             Click(points, "uploadOSMToolStripMenuItem1", user);
             lineGrid.Rows[0].Selected = true;
             Click(lines, "uploadOSMToolStripMenuItem", user);
+            Assert.True(host.Enabled);   // the main window takes input again
 
             Assert.Equal(new[] { "Uploaded points: 2", "Errors occurred during the upload. Open the error report?", "Uploaded points: 3" }, messages);
             Assert.Equal(new[] { 2, 3, 3, 3 }, progress);   // one step per point
