@@ -83,7 +83,12 @@ namespace KMLViews
             treeViewKmlDocument.AfterSelect += new TreeViewEventHandler(treeView_afterSelect);
             // Mono raises no CellContentClick for a column header, only ColumnHeaderMouseClick.
             if (Type.GetType("Mono.Runtime") != null)
-                dataGridViewPlacemarks.ColumnHeaderMouseClick += delegate(object s, DataGridViewCellMouseEventArgs e) { dataGridViewPlacemarks_CellContentClick(s, new DataGridViewCellEventArgs(e.ColumnIndex, -1)); };
+                dataGridViewPlacemarks.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(dataGridViewPlacemarks_ColumnHeaderMouseClick);
+        }
+
+        private void dataGridViewPlacemarks_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            dataGridViewPlacemarks_CellContentClick(sender, new DataGridViewCellEventArgs(e.ColumnIndex, -1));
         }
 
         protected override void Dispose(bool disposing)
