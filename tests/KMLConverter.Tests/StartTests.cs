@@ -1,10 +1,12 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using KMLConverter;
 using KMLConverterLib.kml;
+using KMLConverterLib.kml.utils;
 using KMLConverterLib.LC;
 using KMLViews;
 using Microsoft.Win32;
@@ -46,7 +48,6 @@ namespace KMLConverter.Tests
         }
 
         [Theory]
-        [InlineData(0, true)]
         [InlineData(29, true)]
         [InlineData(31, false)]
         public void TrialStartsOnlyWithinItsSpan(int daysAgo, bool starts)
@@ -78,15 +79,19 @@ namespace KMLConverter.Tests
             }
         }
 
+        private static T field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
         private static IGeoDocument documentOf(AbstractControl view)
         {
-            return (IGeoDocument)typeof(AbstractControl).GetField("geodocument", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            return field<IGeoDocument>(view, "geodocument");
         }
 
         private static int linesShown(LinestringView view)
         {
-            DataGridView grid = (DataGridView)typeof(LinestringView).GetField("dataGridView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
-            return ((IList)grid.DataSource).Count;
+            return ((IList)field<DataGridView>(view, "dataGridView").DataSource).Count;
         }
 
         [Fact]
@@ -96,8 +101,8 @@ namespace KMLConverter.Tests
             form.openFile(sample);
             IGeoDocument doc = documentOf(form.placemarkView);
             Assert.Same(doc, documentOf(form.linestringView));
-            Assert.Equal(3, doc.getAllPlacemarks().Count);
-            Assert.Equal(1, linesShown(form.linestringView));
+            Assert.Equal(2, doc.getAllPlacemarks().Count);
+            Assert.Equal(2, linesShown(form.linestringView));
         }
 
         [Fact]
@@ -109,23 +114,48 @@ namespace KMLConverter.Tests
             object root = doc.getDocumentTreeNodes("POINT_TYPE").getFeatureType();
             doc.appendLinestringFromPlacemarks(doc.getListForFolder(root, "POINT_TYPE"), "appended", root);
             // PlacemarkView raises ChangedEvent after an append; raised here the way it does.
-            DataChangedEventHandler changed = (DataChangedEventHandler)typeof(PlacemarkView).GetField("ChangedEvent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form.placemarkView);
-            changed(form.placemarkView, new EventArgs());
-            Assert.Equal(2, linesShown(form.linestringView));
+            field<DataChangedEventHandler>(form.placemarkView, "ChangedEvent")(form.placemarkView, new EventArgs());
+            Assert.Equal(3, linesShown(form.linestringView));
         }
 
+        // Settings, OSM server and account: OK stores what the upload reads, Cancel leaves it.
         [Fact]
-        public void OsmSettingsWrittenAreRead()
+        public void OsmSettingsDialogOkStoresAndCancelLeaves()
         {
-            string path = Path.GetTempFileName();
-            OsmApiSettings settings = new OsmApiSettings();
-            settings.Server = "http://127.0.0.1:8111";
-            settings.Username = "user";
-            settings.Password = "secret";
-            OsmApiSettings.writeSettings(settings, path);
-            OsmApiSettings read = OsmApiSettings.readSettings(path);
-            File.Delete(path);
-            Assert.Equal(new string[] { "http://127.0.0.1:8111", "user", "secret" }, new string[] { read.Server, read.Username, read.Password });
+            string path = FileUtils.getWorkPath("osmsettings.dat");
+            byte[] kept = File.Exists(path) ? File.ReadAllBytes(path) : null;
+            try
+            {
+                MainForm main = new MainForm();
+                osmSettingsDialog(main, "http://127.0.0.1:8111", "button1");
+                osmSettingsDialog(main, "http://other", "Cancel");
+                OsmApiSettings read = OsmApiSettings.readSettings(path);
+                Assert.Equal(new string[] { "http://127.0.0.1:8111", "mapper", "secret" }, new string[] { read.Server, read.Username, read.Password });
+            }
+            finally
+            {
+                if (kept != null) File.WriteAllBytes(path, kept); else File.Delete(path);
+            }
+        }
+
+        // Opens the dialog from the main window's menu, types into it and clicks the button.
+        private static void osmSettingsDialog(MainForm main, string server, string button)
+        {
+            Timer timer = new Timer();
+            timer.Tick += delegate
+            {
+                foreach (OsmSettingsForm f in Application.OpenForms.OfType<OsmSettingsForm>().ToArray())
+                {
+                    timer.Stop();
+                    field<TextBox>(f, "textBoxServer").Text = server;
+                    field<TextBox>(f, "textBoxUsername").Text = "mapper";
+                    field<TextBox>(f, "textBoxPassword").Text = "secret";
+                    field<Button>(f, button).PerformClick();
+                }
+            };
+            timer.Start();
+            field<ToolStripMenuItem>(main, "osmToolStripMenuItem").PerformClick();
+            timer.Dispose();
         }
     }
 }

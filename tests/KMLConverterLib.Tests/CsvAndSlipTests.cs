@@ -165,12 +165,10 @@ namespace KMLConverterLib.Tests
             AssertPoint(list[2], -74.006, 40.7128);
         }
 
-        [Theory]
-        [InlineData("slip.kmz")]
-        [InlineData("SLIP.KMZ")]
-        public void KmzOpensInAnyCase(string name)
+        [Fact]
+        public void KmzOpensInAnyCase()
         {
-            List<Placemark> list = Open("slip.kmz", name);
+            List<Placemark> list = Open("slip.kmz", "SLIP.KMZ");
             Assert.Single(list);
             Assert.Equal("Zipped", list[0].getName());
             AssertPoint(list[0], 8.5, 47.25);

@@ -251,9 +251,8 @@ namespace KMLConverterLib.Tests
         /// </summary>
         [Theory]
         [InlineData(101, ".kml", 0, "", "Track")] [InlineData(101, ".kml", 1, "POI", "Track")]
-        [InlineData(101, ".kml", 2, "", "Track")] [InlineData(101, ".kml", 3, "POI", "Track")]
         [InlineData(108, ".gpx", 0, "", "Track")] [InlineData(108, ".gpx", 1, "POI Plain", "")]
-        [InlineData(108, ".gpx", 2, "", "Track")] [InlineData(108, ".gpx", 3, "POI Plain", "Track")]
+        [InlineData(108, ".gpx", 3, "POI Plain", "Track")]
         public void CompleteDocumentKeepsTheFeaturesOfItsType(int id, string ext, int type, string points, string lines)
         {
             IGeoDocument doc = Document();

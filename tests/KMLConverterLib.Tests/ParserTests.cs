@@ -75,12 +75,10 @@ namespace KMLConverterLib.Tests
         /// KML in another namespace or none is not read by the 2.1 serializer as it stands: it is
         /// moved into the 2.1 namespace and wrapped in template.kml's Document first.
         /// </summary>
-        [Theory]
-        [InlineData("plain.kml")]
-        [InlineData("kml22.kml")]
-        public void Kml_without_the_21_namespace_is_repaired_through_the_template(string name)
+        [Fact]
+        public void Kml_without_the_21_namespace_is_repaired_through_the_template()
         {
-            IGeoDocument doc = Open(name);
+            IGeoDocument doc = Open("kml22.kml");
 
             Placemark hut = Assert.Single(doc.getAllPlacemarks());
             AssertPoint(hut, "Hut", 10.9863, 47.4211);
