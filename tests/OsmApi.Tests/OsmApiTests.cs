@@ -129,12 +129,17 @@ namespace OsmApi.Tests
             try
             {
                 Assert.True(api.uploadGpxFile("track.gpx", path, ref errors));
+                // A rejected upload is a failure with the server's answer.
+                api.PASSWORD = "wrong";
+                Assert.False(api.uploadGpxFile("track.gpx", path, ref errors));
+                Assert.Contains("401", errors);
             }
             finally
             {
                 File.Delete(path);
             }
 
+            Assert.StartsWith("https://", new OSMAPI_v06().SERVERURL);
             StoredGpx stored = fx.Server.GpxFiles.Single();
             Assert.Equal("track.gpx", stored.FileName);
             Assert.Equal(gpx, stored.Content);

@@ -27,7 +27,7 @@ namespace obvaria.OsmApi.Api
 			set { password = value; }
 		}
 		
-		protected String serverurl = "http://api06.dev.openstreetmap.org";
+		protected String serverurl = "https://api06.dev.openstreetmap.org";
 		public String SERVERURL {
 			get { return serverurl; }			
 			set { serverurl = value; }
@@ -43,7 +43,7 @@ namespace obvaria.OsmApi.Api
 		protected virtual void addAuthentication(ref HttpWebRequest req) {
 			
             string user = username + ":" + password;
-            byte[] bytes = Encoding.ASCII.GetBytes(user);
+            byte[] bytes = Encoding.UTF8.GetBytes(user);
             string authtoken = Convert.ToBase64String(bytes);
             req.Headers.Add("Authorization", "Basic " +  authtoken); 
 			
@@ -89,10 +89,15 @@ namespace obvaria.OsmApi.Api
             
             
             StreamWriter writer = 
-            new StreamWriter(hwreq.GetRequestStream(), Encoding.UTF8);            
+            new StreamWriter(hwreq.GetRequestStream(), new UTF8Encoding(false));            
             
 						
+			try {
 			writeContentDispositionFile(writer,"file", filename, filepath);			
+			} catch (Exception) {
+				hwreq.Abort();
+				throw;
+			}
           	writeContentDisposition(writer, "description", "beschreibung");
 			writeContentDisposition(writer, "tags", "merkmale");			
 			writeContentDisposition(writer, "visibility", "private");
@@ -104,7 +109,8 @@ namespace obvaria.OsmApi.Api
 			writer.Flush();
  			writer.Close();
  			} catch (Exception ex) {
- 			
+ 				errormessage = ex.Message;
+ 				return false;
  			} 
               
             StreamReader readr =null;
@@ -121,6 +127,8 @@ namespace obvaria.OsmApi.Api
             long numresult = long.Parse(resultstring);
              
             } catch (Exception ex) {
+            	result = false;
+            	errormessage = ex.Message;
             }    
             
             finally {

@@ -61,7 +61,7 @@ namespace obvaria.OsmApi.XApi
                     keyvalue,
                     type);
                     
-                    FinishedSearchingEvent(result);
+                    if (FinishedSearchingEvent != null) FinishedSearchingEvent(result);
                     
                     return;
             } catch (Exception e) {

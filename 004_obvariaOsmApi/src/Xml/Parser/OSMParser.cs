@@ -22,6 +22,7 @@ namespace obvaria.OsmApi.Xml.Parser
             FileStream fs = new FileStream(filename,FileMode.Open);
 
             XPathDocument Doc = new XPathDocument(fs);
+            fs.Close();
             XPathNavigator nv = Doc.CreateNavigator();
 
             String search = "osm/relation";
