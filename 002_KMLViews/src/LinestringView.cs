@@ -46,8 +46,8 @@ namespace KMLViews
         }
 
         /// <summary>
-        /// Rebinds the grid to the document's line paths. If the document has none, the grid keeps
-        /// whatever it showed before. Errors are shown to the user instead of being thrown.
+        /// Rebinds the grid to the document's line paths. If the document has none, the grid is
+        /// emptied. Errors are shown to the user instead of being thrown.
         /// </summary>
         private void init()
         {
@@ -65,6 +65,10 @@ namespace KMLViews
                         this.dataGridView.DataSource = null;
                         this.dataGridView.DataSource = myList;
                         this.dataGridView.Invalidate();
+                    }
+                    else
+                    {
+                        this.dataGridView.DataSource = null;
                     }
                 }
             }
@@ -373,6 +377,7 @@ namespace KMLViews
                     MessageBox.Show(ex.Message);
                 }
             }
+            oSM.Dispose();
         }
     }
 }

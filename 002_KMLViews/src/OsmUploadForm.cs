@@ -168,6 +168,19 @@ namespace KMLViews
             } 
         }
 
+        /// <summary>
+        /// Closing the window while the upload runs stops it as Cancel does, so the upload thread
+        /// never invokes on the closed form.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (uploadThread != null && uploadThread.IsAlive)
+            {
+                uploadThread.Abort();
+            }
+            base.OnFormClosing(e);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

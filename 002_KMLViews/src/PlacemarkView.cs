@@ -177,7 +177,7 @@ namespace KMLViews
                     }
                 }                
                 dataGridViewPlacemarks.DataSource = placemarks;
-                count = placemarks.Count;
+                count = placemarks == null ? 0 : placemarks.Count;
             }
             if (count > 0)
             {
@@ -257,6 +257,7 @@ namespace KMLViews
                     ChangedEvent(this, new EventArgs());
                     MessageBox.Show(resmg.GetString("add_path"));
                 }
+                ln.Dispose();
             }
             catch(Exception ex)
             {
@@ -526,6 +527,7 @@ namespace KMLViews
             {
                 MessageBox.Show(ex.Message);
             }
+            osmMap.Dispose();
         }
 
         #region Component Designer generated code

@@ -91,7 +91,8 @@ namespace KMLConverter.Tests
 
         private static int linesShown(LinestringView view)
         {
-            return ((IList)field<DataGridView>(view, "dataGridView").DataSource).Count;
+            IList shown = (IList)field<DataGridView>(view, "dataGridView").DataSource;
+            return shown == null ? 0 : shown.Count;
         }
 
         [Fact]
@@ -103,6 +104,14 @@ namespace KMLConverter.Tests
             Assert.Same(doc, documentOf(form.linestringView));
             Assert.Equal(2, doc.getAllPlacemarks().Count);
             Assert.Equal(2, linesShown(form.linestringView));
+
+            // Another file without lines leaves none of the first file's lines listed.
+            string points = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".gpx");
+            File.WriteAllText(points, "<?xml version=\"1.0\"?>\n<gpx version=\"1.1\" xmlns=\"http://www.topografix.com/GPX/1/1\"><wpt lat=\"49.5\" lon=\"8.25\"><name>A</name></wpt></gpx>");
+            form.openFile(points);
+            File.Delete(points);
+            Assert.Single(documentOf(form.linestringView).getAllPlacemarks());
+            Assert.Equal(0, linesShown(form.linestringView));
         }
 
         [Fact]

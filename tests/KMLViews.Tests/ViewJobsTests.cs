@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using KMLConverterLib.kml;
@@ -306,6 +308,32 @@ public class ViewJobsTests : IDisposable
             Assert.Equal(new[] { 48.174, 48.13, 48.1371, 48.145, 48.152 }, server.Nodes.ConvertAll(n => n.Lat));
             Assert.Single(server.Ways);
             Assert.Equal(server.Nodes.GetRange(2, 3).ConvertAll(n => n.Id), server.Ways[0].Refs);
+
+            // Closing the window while the upload waits for a server that does not answer stops
+            // the upload.
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            settings.Server = "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port;
+            OsmApiSettings.writeSettings(settings, file);
+            OsmUploadForm closed = null;
+            List<object> thrown = new List<object>();
+            UnhandledExceptionEventHandler unhandled = (o, e) => thrown.Add(e.ExceptionObject);
+            AppDomain.CurrentDomain.UnhandledException += unhandled;
+            Click(points, "uploadOSMToolStripMenuItem1", f =>
+            {
+                closed = (OsmUploadForm)f;
+                if (!Field<Button>(f, "buttonStart").Enabled) return true;   // the close box
+                Field<Button>(f, "buttonStart").PerformClick();
+                return false;
+            });
+            silent.Stop();
+            System.Threading.Thread upload = Field<System.Threading.Thread>(closed, "uploadThread");
+            DateTime until = DateTime.Now.AddSeconds(30);
+            while (upload.IsAlive && DateTime.Now < until) Application.DoEvents();
+            AppDomain.CurrentDomain.UnhandledException -= unhandled;
+            Assert.False(upload.IsAlive);
+            Assert.Empty(thrown);   // an exception on the upload thread ends the program
+            Assert.Equal(3, messages.Count);   // no report of the stopped upload
         }
         finally
         {
