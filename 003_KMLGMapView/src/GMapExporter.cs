@@ -174,9 +174,15 @@ namespace KMLGMapView
             // SerializationException.
             formatter.Binder = new SettingsBinder();
 
-            GMapSettings settingsdt = (GMapSettings)formatter.Deserialize(stream);
-
-            stream.Close();
+            GMapSettings settingsdt;
+            try
+            {
+                settingsdt = (GMapSettings)formatter.Deserialize(stream);
+            }
+            finally
+            {
+                stream.Close();
+            }
             return settingsdt;
         }
 

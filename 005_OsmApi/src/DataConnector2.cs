@@ -33,14 +33,13 @@ namespace OsmApi.impl
         protected String p_v = "0.5";
 
         /// <summary>
-        /// Sends the credentials as HTTP Basic. ASCII encoding turns every non-ASCII character in
-        /// the name or password into '?', so such accounts fail to sign in.
+        /// Sends the credentials as HTTP Basic, encoded as UTF-8.
         /// </summary>
         protected void addAuthentication(ref HttpWebRequest req, OsmApiSettings settings)
         {
             String s = settings.Username + ":" + settings.Password;
 
-            byte[] encode = System.Text.Encoding.ASCII.GetBytes(s);
+            byte[] encode = System.Text.Encoding.UTF8.GetBytes(s);
 
             string returnValue = Convert.ToBase64String(encode);
 
@@ -58,9 +57,8 @@ namespace OsmApi.impl
             contentbuilder.Append("<?xml version='1.0' encoding='UTF-8'?>");
             contentbuilder.Append("<osm version='"); contentbuilder.Append(p_v); contentbuilder.Append("' >");
 
-            // DateTime.Now is written in the current culture's format, so the timestamp text
-            // differs from machine to machine.
-            contentbuilder.Append("<way id='0' "); contentbuilder.Append(" timestamp='" + (DateTime.Now) + "' visible='true' >");
+            // The timestamp is written in the invariant sortable format (yyyy-MM-ddTHH:mm:ss).
+            contentbuilder.Append("<way id='0' "); contentbuilder.Append(" timestamp='" + DateTime.Now.ToString("s", System.Globalization.CultureInfo.InvariantCulture) + "' visible='true' >");
             contentbuilder.Append("<tag k='created_by' v='KMLManager' />");
             foreach (Int64 nodeid in nodes)
             {
@@ -87,7 +85,7 @@ namespace OsmApi.impl
             contentbuilder.Append("<?xml version='1.0' encoding='UTF-8'?>");
             contentbuilder.Append("<osm version='" + p_v + "' >");
             contentbuilder.Append("<node id='0' ");
-            contentbuilder.Append("lat='" + la + "' lon='" + lo); contentbuilder.Append("' timestamp='" + (DateTime.Now) + "' visible='true' >");
+            contentbuilder.Append("lat='" + la + "' lon='" + lo); contentbuilder.Append("' timestamp='" + DateTime.Now.ToString("s", System.Globalization.CultureInfo.InvariantCulture) + "' visible='true' >");
             contentbuilder.Append("<tag k='created_by' v='KMLManager' />");
             // Escape keeps quotes, ampersands and angle brackets in the name from breaking the
             // single-quoted attribute.
@@ -163,9 +161,9 @@ namespace OsmApi.impl
             }
             catch (Exception ex)
             {
-                // If GetResponse itself throws, readvalue is still empty and nothing useful is
-                // added to errormessages.
-                errormessages = errormessages + readvalue;
+                // If GetResponse itself throws, readvalue is still empty and the exception's
+                // message is added instead.
+                errormessages = errormessages + (readvalue == "" ? ex.Message : readvalue);
                 createdid = -1;
             }
             finally

@@ -46,10 +46,11 @@ namespace OsmApi
         public static OsmApiSettings readSettings(String path)
         {
             OsmApiSettings settings = null;
+            Stream openfileStream = null;
 
             try
             {
-                Stream openfileStream = new FileStream(path, FileMode.Open);
+                openfileStream = new FileStream(path, FileMode.Open);
                 System.Runtime.Serialization.IFormatter deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 // Only OsmApiSettings may be rebuilt from the file; any other type name makes
                 // Deserialize throw, which falls into the catch below.
@@ -61,6 +62,10 @@ namespace OsmApi
             catch (Exception e)
             {
                 settings = new OsmApiSettings();
+            }
+            finally
+            {
+                if (openfileStream != null) openfileStream.Close();
             }
 
             return settings;

@@ -224,6 +224,7 @@ namespace OsmApi.impl
             {
                 Int64 changeid = createChangeset(settings, ref errormessages);
                 if (changeid != -1) { 
+                  try {
 
                     #region request
 
@@ -254,9 +255,6 @@ namespace OsmApi.impl
                     {
                         readvalue = streamreader.ReadToEnd();
                         createdid = Int64.Parse(readvalue);
-                        // The changeset is closed only after the way id parses; when parsing fails
-                        // it is left open on the server.
-                        closeChangeset(changeid.ToString(), settings);
                     }
                     catch (Exception ex)
                     {
@@ -264,6 +262,10 @@ namespace OsmApi.impl
                         createdid = -1;
                     }
                     streamreader.Close();
+                  } finally {
+                    // The changeset is closed whether the way was created or not.
+                    closeChangeset(changeid.ToString(), settings);
+                  }
                 }
 
             }
@@ -280,8 +282,8 @@ namespace OsmApi.impl
         }
 
         /// <summary>
-        /// Sends one node into the given changeset and returns its id, or -1 with the reply text
-        /// appended to errormessages.
+        /// Sends one node into the given changeset and returns its id, or -1 with the reply text (the
+        /// exception's message when there is no reply) appended to errormessages.
         /// </summary>
         protected virtual Int64 createPointWithChangeset(double longitude, double latitutde, OsmApiSettings settings, ref string errormessages, string name,string changesetid)
         {
@@ -321,7 +323,7 @@ namespace OsmApi.impl
             }
             catch (Exception ex)
             {
-                errormessages = errormessages + readvalue;
+                errormessages = errormessages + (readvalue == "" ? ex.Message : readvalue);
                 createdid = -1;
             }
             finally
