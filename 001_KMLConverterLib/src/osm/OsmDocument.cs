@@ -40,9 +40,10 @@ namespace KMLConverterLib.osm
 					List<Placemark> listrefs = new List<Placemark>();
 					foreach (NodeRef nradr in noderefs)
 					{
-						// Every node reference must resolve to a node; the code reads Lon and Lat
-						// without checking the result.
+						// A node reference that the file does not hold, as in bounding-box extracts,
+						// is skipped.
 						OsmNode nd = osmdata.getNodeById(nradr.Reference);
+						if (nd == null) continue;
 						Placemark pl = new Placemark();
 						PlacemarkPoint pt = new PlacemarkPoint(nd.Lon, nd.Lat);
 						pl.setPlacemarkpoint(pt);

@@ -14,7 +14,7 @@ namespace KMLConverterLib.osm
 		
 		private List<Tag> taglist = new List<Tag>();
 		
-	   	[XmlElement(ElementName="node")]
+	   	[XmlElement(ElementName="tag")]
 	   	public List<Tag> Taglist {
 	   		get { return taglist; }
 	   		set {taglist = value;}
