@@ -59,9 +59,9 @@ namespace KMLConverterLib.kml
 			FeatureType[] fts = null;
 
 			if (folder != null) {
-				fts = folder.Items1;
+				fts = folder.Items1 ?? new FeatureType[0];
 			} else if (document != null) {
-				fts = document.Items1;
+				fts = document.Items1 ?? new FeatureType[0];
 			}
 
 			FeatureType[] nft = new FeatureType[fts.Length + 1];
@@ -108,7 +108,7 @@ namespace KMLConverterLib.kml
 			}
 
 			Type t = getSelectedType(type);
-			foreach (FeatureType ft in fts) {
+			foreach (FeatureType ft in fts ?? new FeatureType[0]) {
 				
 				appendChildNodes(root, ft, t);
 			}
@@ -184,7 +184,7 @@ namespace KMLConverterLib.kml
 
 					PlacemarkType pm = (PlacemarkType)fts;
 					GeometryType gt = pm.Item1;
-					if (gt.GetType() == keeptype) {
+					if (gt != null && gt.GetType() == keeptype) {
 						list.Add(fts);
 					} else if (pois && pm.description != null) {
 						try {
@@ -225,7 +225,7 @@ namespace KMLConverterLib.kml
 				PlacemarkType pm = (PlacemarkType)ft;
 
 				GeometryType gp = pm.Item1;
-				if (gp.GetType() != type) {
+				if (gp == null || gp.GetType() != type) {
 					return;
 				}
 			}
@@ -250,8 +250,8 @@ namespace KMLConverterLib.kml
 
 		#region placemark creation
 		/// <summary>
-		/// Only direct children are read; a null item array or geometry stops the loop and returns
-		/// what was gathered so far.
+		/// Only direct children are read; a null item array stops the loop and returns an empty
+		/// list, and placemarks without geometry are left out.
 		/// </summary>
 		private List<Placemark> getListFromFolderType(FolderType folder, Type type) {
 			
@@ -264,7 +264,7 @@ namespace KMLConverterLib.kml
 					if (t.GetType() == typeof(PlacemarkType)) {
 						PlacemarkType p = (PlacemarkType)t;
 						
-						if (p.Item1.GetType() == type) {
+						if (p.Item1 != null && p.Item1.GetType() == type) {
 							List<Placemark> pl = getPlacemark(p);
 							result.AddRange(pl);
 						}
@@ -288,7 +288,7 @@ namespace KMLConverterLib.kml
 					if (t.GetType() == typeof(PlacemarkType)) {
 						PlacemarkType p = (PlacemarkType)t;
 						
-						if (p.Item1.GetType() == type) {
+						if (p.Item1 != null && p.Item1.GetType() == type) {
 							List<Placemark> pl = getPlacemark(p);
 							result.AddRange(pl);
 						}
@@ -311,8 +311,8 @@ namespace KMLConverterLib.kml
 				FeatureType[] ft = null;
 
 				if (kmltype != null) {
-					DocumentType doc = (DocumentType)kmltype.Item;
-					ft = doc.Items1;
+					DocumentType doc = kmltype.Item as DocumentType;
+					ft = doc != null ? doc.Items1 : ((FolderType)kmltype.Item).Items1;
 				} else if (foldertype != null) {
 					ft = foldertype.Items1;
 				}
@@ -330,7 +330,7 @@ namespace KMLConverterLib.kml
 				
 						PlacemarkType placemark = (PlacemarkType)f;
 						GeometryType gt = placemark.Item1;
-						if (gt.GetType() == t) {
+						if (gt != null && gt.GetType() == t) {
 							List<Placemark> pl = getPlacemark(placemark);
 							result.AddRange(pl);
 						}
