@@ -14,7 +14,7 @@ namespace KMLConverterLib.calculator {
         /// <summary>
         /// Builds decimal degrees from degrees plus minutes, e.g. 48 deg 30.0' gives 48.5.
         /// </summary>
-        public LatLon(byte latDeg, float latMin, short longDeg, float longMin) {
+        public LatLon(sbyte latDeg, float latMin, short longDeg, float longMin) {
             this.lat = latDeg + latMin / 60d;
             this.lon = longDeg + longMin / 60d;
         }
@@ -23,10 +23,9 @@ namespace KMLConverterLib.calculator {
             return lat;
         }
 
-        public byte getLatDeg() {
-            // The cast truncates; a negative latitude wraps around in the byte cast instead of
-            // giving its degrees.
-            return (byte) lat;
+        public sbyte getLatDeg() {
+            // The cast truncates toward zero and keeps the sign, so -8.5 gives -8.
+            return (sbyte) lat;
         }
 
         public float getLatMin() {

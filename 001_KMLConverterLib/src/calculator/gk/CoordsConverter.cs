@@ -118,8 +118,8 @@ namespace KMLConverterLib.calculator.gk
 
             p.setNorth(Ell.getScale() * (H[0] + H[1] * Math.Pow(lmL, 2) + H[2] * Math.Pow(lmL, 4) + H[3] * Math.Pow(lmL, 6)));
             // The easting is the false easting of 500000 plus the zone number times 1000000: zone
-            // 3 at the central meridian gives 3500000.
-            p.setEast(Ell.getScale() * (R[0] * lmL + R[1] * Math.Pow(lmL, 3) + R[2] * Math.Pow(lmL, 5) + R[3] * Math.Pow(lmL, 7)) + 500000d + kZ * 1000000d);
+            // 3 at the central meridian gives 3500000. UTM zones count 30 more, as RH2BL reads them.
+            p.setEast(Ell.getScale() * (R[0] * lmL + R[1] * Math.Pow(lmL, 3) + R[2] * Math.Pow(lmL, 5) + R[3] * Math.Pow(lmL, 7)) + 500000d + (kZ + (Ell.getUTM() ? 30 : 0)) * 1000000d);
 
             return p;
         }
