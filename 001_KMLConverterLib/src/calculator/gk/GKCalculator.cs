@@ -81,11 +81,11 @@ namespace KMLConverterLib.calculator.gk
 
             // Picks a 3° zone meridian. Anything not within 1.5° of 6, 9 or 12 goes to 15, so
             // points far west of Germany still use meridian 15.
-            if (Math.Abs(long_deg - 6) < 1.5)
+            if (Math.Abs(long_deg - 6) <= 1.5)
                 streifenmitte = 6;
-            else if (Math.Abs(long_deg - 9) < 1.5)
+            else if (Math.Abs(long_deg - 9) <= 1.5)
                 streifenmitte = 9;
-            else if (Math.Abs(long_deg - 12) < 1.5)
+            else if (Math.Abs(long_deg - 12) <= 1.5)
                 streifenmitte = 12;
             else streifenmitte = 15;
 
@@ -97,9 +97,9 @@ namespace KMLConverterLib.calculator.gk
             double tanr_north = Math.Tan(r_north);
 
             double north_part_a = alpha_wgs84_Gk * (r_north + (beta_wgs84_gk * Math.Sin(2 * r_north)) + (gamma_wgs84_gk * Math.Sin(4 * r_north)) + (delta_wgs84_gk * Math.Sin(6 * r_north)) + (epsilon_wgs84_gk * Math.Sin(8 * r_north)));
-            // Uses n, the WGS84 radius computed earlier, while the other terms use Bessel values.
-            double north_part_b = tanr_north / 2 * n * Math.Pow(Math.Cos(r_north), 2)* Math.Pow (diffLongi,2);
-            double north_part_c = tanr_north / 24 * n * Math.Pow(Math.Cos(r_north), 4) * (5 - Math.Pow(tanr_north, 2) + 9 * Math.Pow(e2prime, 2) + (4 * Math.Pow(e2prime, 4))) * Math.Pow (diffLongi,4);
+            // Uses n1, the Bessel radius, as the other terms use Bessel values.
+            double north_part_b = tanr_north / 2 * n1 * Math.Pow(Math.Cos(r_north), 2)* Math.Pow (diffLongi,2);
+            double north_part_c = tanr_north / 24 * n1 * Math.Pow(Math.Cos(r_north), 4) * (5 - Math.Pow(tanr_north, 2) + 9 * Math.Pow(e2prime, 2) + (4 * Math.Pow(e2prime, 4))) * Math.Pow (diffLongi,4);
 
             hei = north_part_a + north_part_b + north_part_c;
 
@@ -116,10 +116,10 @@ namespace KMLConverterLib.calculator.gk
         {
             // The leading million digit is the zone; zone × 3 gives the central meridian in
             // degrees. Example: r = 3512345 gives rdiff 9 and check 12345 m from the meridian.
-            int check = (int)(r / 1000000);
+            double check = (int)(r / 1000000);
             double rdiff = check * 3;
             check *= 1000000;
-            check = (int)(r - check - 500000);
+            check = r - check - 500000;
 
             double u_foot = he / alpha_gk_wgs84;
             double R_number = u_foot + beta_gk_wgs84 * Math.Sin(2 * u_foot) + gamma_gk_wgs84 * Math.Sin(4 * u_foot) + delta_gk_wgs84 * Math.Sin(6 * u_foot) + epsilon_gk_wgs84 * Math.Sin(8 * u_foot);
