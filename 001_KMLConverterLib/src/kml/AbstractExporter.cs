@@ -106,6 +106,15 @@ namespace KMLConverterLib.kml
 			return utm;
 		}
 		
+		/// <summary>
+		/// Text holding a comma, a quote or a line break is quoted, its quotes doubled, so that a
+		/// CSV row keeps its columns.
+		/// </summary>
+		protected static string quoteCsv(string text) {
+			if (text == null || text.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0) return text;
+			return "\"" + text.Replace("\"", "\"\"") + "\"";
+		}
+		
 		
 	}
 }

@@ -42,9 +42,9 @@ namespace KMLConverterLib.kml {
                     content.Append(",");
                     content.Append(lat);
                     content.Append(",\"");
-                    // The description is wrapped in double quotes so that commas inside it stay in
-                    // one field.
-                    content.Append(placemark.PlacemarkDescription);
+                    // The description is wrapped in double quotes, its own quotes doubled, so that
+                    // commas inside it stay in one field.
+                    content.Append(("" + placemark.PlacemarkDescription).Replace("\"", "\"\""));
                     content.Append("\"");                                
                     content.Append(Environment.NewLine);
                 }

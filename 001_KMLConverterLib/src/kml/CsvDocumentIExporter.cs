@@ -98,11 +98,11 @@ namespace KMLConverterLib.kml {
                     }
                     content.Append(alt);
                     content.Append(sperator);
-                    content.Append(placemark.getName());
+                    content.Append(quoteCsv(placemark.getName()));
                     content.Append(sperator);
-                    // Name and description are not quoted, so a comma in either one moves the
-                    // later columns.
-                    content.Append(placemark.PlacemarkDescription);
+                    // Name and description are quoted when they hold a comma, a quote or a line
+                    // break, so the later columns stay in place.
+                    content.Append(quoteCsv(placemark.PlacemarkDescription));
                     content.Append(Environment.NewLine);
                 }
             }

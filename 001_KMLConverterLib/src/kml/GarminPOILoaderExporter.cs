@@ -44,8 +44,8 @@ namespace KMLConverterLib.kml {
                 content.Append(",");
                 content.Append(lat);
                 content.Append(",");
-                // Names are written unquoted, so a name containing a comma adds an extra column.
-                content.Append(placemark.getName());
+                // A name holding a comma, a quote or a line break is quoted, so it stays one column.
+                content.Append(quoteCsv(placemark.getName()));
                                                            
                 content.Append(Environment.NewLine);                
             }
