@@ -30,6 +30,9 @@ namespace KMLConverterLib.kml
             writeXmlHeader(writer);
             foreach (Placemark placemark in placemarks)
             {
+                // only selected points are written
+                if (!placemark.isSelected())
+                    continue;
                 writer.WriteStartElement("wpt");
                 writer.WriteAttributeString("lat", placemark.Latitute.ToString(myCultureInfo));
                 writer.WriteAttributeString("lon", placemark.Longitude.ToString(myCultureInfo));

@@ -30,6 +30,8 @@ private readonly System.Globalization.CultureInfo cultureInfo =  new System.Glob
 		
 		public override void exportWaypoints(List<Placemark> placemarks, string filename) {
 			
+			// Only selected placemarks are counted and written.
+			placemarks = placemarks.FindAll(p => p.isSelected());
 			StringBuilder builder = new StringBuilder();
 			builder.Append("# Path2D file format V1.0 - MagicMaps");
 			builder.Append(Environment.NewLine);
