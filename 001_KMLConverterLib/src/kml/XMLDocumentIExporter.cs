@@ -36,15 +36,18 @@ namespace KMLConverterLib.kml
 			try {
 				
 				XmlSerializer writer = new XmlSerializer(typeof(MyXmlSerializer));
-				XmlWriter w = XmlWriter.Create(filename);
+				using (XmlWriter w = XmlWriter.Create(filename)) {
 				
 				
-				writer.Serialize(w, t);
-				w.Flush();
-				w.Close();
+					writer.Serialize(w, t);
+					w.Flush();
+					w.Close();
+				}
 				
 			} catch(Exception ex) {
 				Console.Write(ex.Message);
+				// Rethrown, so that the caller sees the export fail.
+				throw;
 			}
 		}
 	}
