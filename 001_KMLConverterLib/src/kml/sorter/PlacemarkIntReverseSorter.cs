@@ -10,12 +10,13 @@ namespace KMLConverterLib.kml.sorter
 				
 			Placemark a = (Placemark) one;
 			Placemark b = (Placemark) two;
-			// Same as the ascending sorter with the signs swapped; unparsable names still compare
-			// as equal.
+			// Same as the ascending sorter with the signs swapped: names that are not integers
+			// come first and compare as equal among themselves.
 			try
 			{
-			 	int x = Int32.Parse(a.getName());
-				int y = Int32.Parse(b.getName());
+			 	int x, y;
+				if (!Int32.TryParse(a.getName(), out x)) return Int32.TryParse(b.getName(), out y) ? -1 : 0;
+				if (!Int32.TryParse(b.getName(), out y)) return 1;
 				
 				if (x < y) return 1;
 				if (y < x) return -1;

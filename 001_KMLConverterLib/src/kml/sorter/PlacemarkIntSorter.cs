@@ -10,12 +10,13 @@ namespace KMLConverterLib.kml.sorter
 				
 			Placemark a = (Placemark) one;
 			Placemark b = (Placemark) two;
-			// Names that are not integers compare as equal, so their order against numbered
-			// placemarks is left to the sort.
+			// Numbered placemarks come first, in order; names that are not integers follow and
+			// compare as equal among themselves.
 			try
 			{
-			 	int x = Int32.Parse(a.getName());
-				int y = Int32.Parse(b.getName());
+			 	int x, y;
+				if (!Int32.TryParse(a.getName(), out x)) return Int32.TryParse(b.getName(), out y) ? 1 : 0;
+				if (!Int32.TryParse(b.getName(), out y)) return -1;
 				
 				if (x < y) return -1;
 				if (y < x) return 1;
