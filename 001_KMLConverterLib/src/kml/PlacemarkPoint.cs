@@ -105,9 +105,9 @@ namespace KMLConverterLib.kml
             }
             catch(Exception)
             {
-                // Input that does not parse sets altitude to 0 and leaves the coordinate text as
-                // it was.
+                // Input that does not parse sets altitude to 0, and the coordinate text follows.
                 altitude = 0;
+                createPlacemarkpoint(longitude, latitude, altitude);
             }
         }
         public String getCoordinate()
