@@ -56,6 +56,25 @@ namespace KMLConverterLib.Tests
         }
 
         [Fact]
+        public void Utm_easting_carries_the_utm_zone_and_converts_back()
+        {
+            CoordsConverter converter = new CoordsConverter(new Ellipsoid("WGS84", 6, true));
+            PointRHBL p = converter.BL2RH(48, 9);
+            Assert.Equal(32500000, p.getEast(), 3);
+            PointRHBL back = converter.RH2BL(p.getEast(), p.getNorth());
+            Assert.Equal(9, back.getLongitude(), 4);
+            Assert.Equal(48, back.getLatitude(), 4);
+        }
+
+        [Fact]
+        public void Degrees_and_minutes_keep_the_sign_of_a_southern_latitude()
+        {
+            LatLon latlon = new LatLon(-8.5, 120.5);
+            Assert.Equal(-8, latlon.getLatDeg());
+            Assert.Equal(-30, latlon.getLatMin(), 4);
+        }
+
+        [Fact]
         public void Mercator_and_back()
         {
             Assert.Equal(20015087, Wgs84Calculator.longitudeToX(180));

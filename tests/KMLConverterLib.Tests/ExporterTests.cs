@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
@@ -9,6 +10,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using KMLConverterLib.calculator;
 using KMLConverterLib.csv;
 using KMLConverterLib.kml;
+using KMLConverterLib.kml.sorter;
 using KMLConverterLib.kml.serializer.kml21;
 using KMLConverterLib.kml.utils;
 using KMLConverterLib.parser;
@@ -155,7 +157,7 @@ namespace KMLConverterLib.Tests
         [Theory]
         [InlineData(100, ".gpx", true)] [InlineData(101, ".kml", false)] [InlineData(102, ".asc", true)]
         [InlineData(103, ".csv", true)] [InlineData(104, ".xml", true)] [InlineData(105, ".ovl", true)]
-        [InlineData(106, ".itn", true)] [InlineData(107, ".pth", false)] [InlineData(108, ".gpx", false)]
+        [InlineData(106, ".itn", true)] [InlineData(107, ".pth", true)] [InlineData(108, ".gpx", true)]
         [InlineData(110, ".trk", false)] [InlineData(111, ".xml", false)]
         [InlineData(112, ".csv", false)] [InlineData(113, ".lmx", false)] [InlineData(114, ".rte", false)]
         [InlineData(115, ".rte", false)] [InlineData(116, ".ods", false)] [InlineData(118, ".txt", true)]
@@ -227,9 +229,26 @@ namespace KMLConverterLib.Tests
         }
 
         [Fact]
+        public void CsvQuotesNameAndDescriptionHoldingACommaOrAQuote()
+        {
+            Placemark p = new Placemark("Alpha, north", "the \"top\"");
+            p.setPlacemarkpoint(new PlacemarkPoint(8.5, 48.1372, 250));
+            string file = File_(".csv");
+            DocumentExporterFactory.getDocumentExporter(DocumentExporterFactory.CSV_EXPORTER).exportWaypoints(new List<Placemark> { p }, file);
+            Assert.EndsWith(",250,\"Alpha, north\",\"the \"\"top\"\"\"", File.ReadAllLines(file)[0]);
+        }
+
+        [Fact]
         public void UnknownIdThrows()
         {
             Assert.Throws<GeoNotSupportedException>(() => DocumentExporterFactory.getDocumentExporter(117));
+        }
+
+        [Fact]
+        public void XmlExportIntoAMissingFolderFails()
+        {
+            IExporter exporter = DocumentExporterFactory.getDocumentExporter(DocumentExporterFactory.XML_EXPORTER);
+            Assert.ThrowsAny<IOException>(() => exporter.exportWaypoints(List(), Path.Combine(dir, "missing", "out.xml")));
         }
 
         /// <summary>
@@ -266,6 +285,35 @@ namespace KMLConverterLib.Tests
         }
 
         /// <summary>
+        /// A KML file without features gives a tree; an empty document is read as an empty folder
+        /// in the template's document, and that folder takes a line.
+        /// </summary>
+        [Fact]
+        public void EmptyKmlGivesATreeAndItsEmptyFolderTakesALine()
+        {
+            string file = File_(".kml");
+            File.WriteAllText(file, "<kml xmlns=\"http://earth.google.com/kml/2.1\"></kml>");
+            Assert.Equal(0, Parse(file).getDocumentTreeNodes("POINT_TYPE").Nodes.Count);
+            File.WriteAllText(file, "<kml xmlns=\"http://earth.google.com/kml/2.1\"><Document></Document></kml>");
+            IGeoDocument doc = Parse(file);
+            KMLTreeNode folder = (KMLTreeNode)doc.getDocumentTreeNodes("POINT_TYPE").Nodes[0];
+            doc.appendLinestringFromPlacemarks(List(), "L", folder.getFeatureType());
+            AssertPoints(Coords(PlacemarkUtils.getPlacemarklist(doc.getAllLinestrings().Single().getLinestring())), 0, 1);
+        }
+
+        [Fact]
+        public void IntSortersPutNumberedPlacemarksInOrderBeforeOrAfterNamedOnes()
+        {
+            Func<IComparer, string, string> sort = (sorter, names) => {
+                List<Placemark> list = names.Split(' ').Select(n => new Placemark(n, "")).ToList();
+                list.Sort(sorter.Compare);
+                return string.Join(" ", list.Select(p => p.getName()));
+            };
+            Assert.Equal("1 2 3 x", sort(new PlacemarkIntSorter(), "3 x 2 1"));
+            Assert.Equal("x 3 2 1", sort(new PlacemarkIntReverseSorter(), "1 x 2 3"));
+        }
+
+        /// <summary>
         /// Routes and tracks from a list (unselected points left out where checked) and from a line.
         /// </summary>
         [Theory]
@@ -286,6 +334,19 @@ namespace KMLConverterLib.Tests
                 if (id != 120) Assert.Equal("R", lines[0].getName());
                 AssertPoints(Coords(PlacemarkUtils.getPlacemarklist(lines[0].getLinestring())), checksSelection || fromLine ? new[] { 0, 1 } : new[] { 0, 1, 2 });
             }
+        }
+
+        /// <summary>
+        /// A way of a bounding-box extract may name nodes outside the box; it keeps those inside.
+        /// </summary>
+        [Fact]
+        public void OsmWayLeavingTheExtractConvertsWithItsNodesInside()
+        {
+            string osm = File_(".osm"), gpx = File_(".gpx");
+            File.WriteAllText(osm, "<osm><node id='1' lat='48.1372' lon='8.5'/><node id='2' lat='-8.5' lon='120.5'/>"
+                + "<way id='10'><nd ref='1'/><nd ref='9'/><nd ref='2'/><tag k='name' v='R'/></way></osm>");
+            DocumentExporterFactory.getDocumentExporter(DocumentExporterFactory.GPX_EXPORTER).exportRoute(Parse(osm).getAllLinestrings().Single(), gpx, "R");
+            AssertPoints(Coords(PlacemarkUtils.getPlacemarklist(Parse(gpx).getAllLinestrings().Single().getLinestring())), 0, 1);
         }
     }
 }
