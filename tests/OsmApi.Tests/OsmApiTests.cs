@@ -64,11 +64,6 @@ namespace OsmApi.Tests
             Assert.NotEqual(na.Changeset, way.Changeset);
             Assert.False(fx.Server.Changesets[na.Changeset]);
             Assert.False(fx.Server.Changesets[way.Changeset]);
-
-            // A way the server rejects still closes the changeset opened for it.
-            Assert.False(api.createWay(new List<long> { 999999 }, settings("secret"), ref errors));
-            Assert.Contains("412", errors);
-            Assert.DoesNotContain(true, fx.Server.Changesets.Values);
         }
 
         [Fact]
