@@ -33,12 +33,14 @@ namespace KMLConverterLib.Tests
         }
 
         /// <summary>
-        /// Opens a data file as the program does.
+        /// Opens a data file as the program does, while another program holds it open for
+        /// reading when held is set.
         /// </summary>
-        private static List<Placemark> Open(string name, string as_ = null)
+        private static List<Placemark> Open(string name, string as_ = null, bool held = false)
         {
             string file = Copy(name, as_);
-            return new ParserFactory().getParser(file).parse(file).getAllPlacemarks();
+            using (held ? File.OpenRead(file) : null)
+                return new ParserFactory().getParser(file).parse(file).getAllPlacemarks();
         }
 
         private static void AssertPoint(Placemark p, double lon, double lat)
@@ -51,7 +53,7 @@ namespace KMLConverterLib.Tests
         /// Runs the wizard's clicks once its dialog is up; a failing click closes the dialog
         /// so the test ends.
         /// </summary>
-        private static List<Placemark> OpenWithWizard(string name, Action<WizardForm> clicks)
+        private static List<Placemark> OpenWithWizard(string name, Action<WizardForm> clicks, bool held = false)
         {
             Exception failure = null;
             EventHandler idle = null;
@@ -69,7 +71,7 @@ namespace KMLConverterLib.Tests
                 }
             };
             Application.Idle += idle;
-            List<Placemark> result = Open(name);
+            List<Placemark> result = Open(name, null, held);
             Application.Idle -= idle;
             if (failure != null)
                 throw failure;
@@ -86,8 +88,10 @@ namespace KMLConverterLib.Tests
             Find<Button>(form, button).PerformClick();
         }
 
-        [Fact]
-        public void CsvWizardWithSeparatorAndColumnsGivesPlacemarks()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CsvWizardWithSeparatorAndColumnsGivesPlacemarks(bool heldOpenElsewhere)
         {
             List<Placemark> list = OpenWithWizard("wizard.csv", delegate (WizardForm w)
             {
@@ -101,7 +105,7 @@ namespace KMLConverterLib.Tests
                 Find<NumericUpDown>(w, "aLTITUDENumericUpDown").Value = 4;
                 Click(w, "nextButton");   // columns -> final
                 Click(w, "finishButton");
-            });
+            }, heldOpenElsewhere);
 
             Assert.Equal(2, list.Count);  // the header line is skipped
             Assert.Equal("Berlin", list[0].getName());
@@ -172,6 +176,19 @@ namespace KMLConverterLib.Tests
             Assert.Single(list);
             Assert.Equal("Zipped", list[0].getName());
             AssertPoint(list[0], 8.5, 47.25);
+        }
+
+        /// <summary>
+        /// The KML 2.2 reader, plain or zipped in any case, closes the file once it is read.
+        /// </summary>
+        [Theory]
+        [InlineData("kml22.kml", "kml22.kml")]
+        [InlineData("slip.kmz", "SLIP.KMZ")]
+        public void Kml22ReaderReadsAndReleasesTheFile(string name, string as_)
+        {
+            string file = Copy(name, as_);
+            Assert.Single(new KML22Parser().parse(file).getAllPlacemarks());
+            File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
         }
 
         [Fact]

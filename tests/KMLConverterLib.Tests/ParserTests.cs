@@ -118,6 +118,46 @@ namespace KMLConverterLib.Tests
             AssertLine(Assert.Single(doc.getAllLinestrings()), "Morning", 11.57, 48.13, 11.58, 48.14);
         }
 
+        /// <summary>
+        /// Read node by node, a track without a segment is passed over and every segment of a
+        /// track becomes a line.
+        /// </summary>
+        [Fact]
+        public void Gpx_read_node_by_node_takes_every_track_segment()
+        {
+            IGeoDocument doc = Open("segments.gpx");
+
+            AssertPoint(Assert.Single(doc.getAllPlacemarks()), "Church", 11.5755, 48.1372);
+            List<Placemark> lines = doc.getAllLinestrings();
+            Assert.Equal(2, lines.Count);
+            AssertLine(lines[0], "Morning", 11.57, 48.13, 11.58, 48.14);
+            AssertLine(lines[1], "Morning", 11.59, 48.15, 11.60, 48.16);
+        }
+
+        /// <summary>
+        /// A file another program holds open for reading is read all the same, and once read it
+        /// is closed again, so it can be written.
+        /// </summary>
+        [Theory]
+        [InlineData("sample.pth", 2, 0)]
+        [InlineData("sample.plt", 0, 1)]
+        [InlineData("sample.tsf", 0, 1)]
+        [InlineData("slip.ovl", 2, 0)]
+        [InlineData("slip.tk", 2, 0)]
+        [InlineData("iblue747.csv", 3, 0)]
+        [InlineData("slip.kmz", 1, 0)]
+        public void File_held_open_elsewhere_is_read_and_released(string name, int points, int lines)
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+            IGeoDocument doc;
+            using (File.OpenRead(file))
+                doc = Open(name);
+
+            Assert.Equal(points, doc.getAllPlacemarks().Count);
+            Assert.Equal(lines, doc.getAllLinestrings().Count);
+            File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
+        }
+
         [Fact]
         public void Asc_numbers_points_and_keeps_name_as_description()
         {

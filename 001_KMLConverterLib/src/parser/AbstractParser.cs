@@ -34,7 +34,7 @@ namespace KMLConverterLib.parser
 			KmlType kml;
 			XmlSerializer reader = new XmlSerializer(typeof(KmlType));
 
-			FileStream file = new FileStream(filename, FileMode.Open);
+			FileStream file = new FileStream(filename, FileMode.Open, FileAccess.Read);
 			XmlTextReader xtr = new XmlTextReader(file);
 			xtr.XmlResolver = null;
 			kml = (KmlType)reader.Deserialize(xtr);

@@ -41,7 +41,7 @@ namespace KMLConverterLib.parser {
         /// </summary>
         public virtual IGeoDocument parse(String filename) {
     		// Datei einlesen
-            FileStream fstream = new FileStream(filename, FileMode.Open);
+            FileStream fstream = new FileStream(filename, FileMode.Open, FileAccess.Read);
             TextReader reader = new StreamReader(fstream);
 
 			StringBuilder completetext = new StringBuilder();

@@ -122,22 +122,22 @@ namespace KMLConverterLib.parser {
 				} catch (Exception) {
 				}
 
-				// Only the first trkseg of each track is read; a track with no trkseg throws here
-				// and aborts the fallback.
-				XmlNode trkseg = node.SelectSingleNode("myprefix:trkseg", mgr);
-				XmlNodeList trkpts = trkseg.SelectNodes("myprefix:trkpt", mgr);
-				trksegType segment = new trksegType();
+				// Every trkseg of the track is read; a track with no trkseg gets no segment.
 				trksegTypeCollection segColl = new trksegTypeCollection();
-				wptTypeCollection ptsColl = new wptTypeCollection();
+				foreach (XmlNode trkseg in node.SelectNodes("myprefix:trkseg", mgr)) {
+					XmlNodeList trkpts = trkseg.SelectNodes("myprefix:trkpt", mgr);
+					trksegType segment = new trksegType();
+					wptTypeCollection ptsColl = new wptTypeCollection();
 
-				foreach (XmlNode trkpt in trkpts) {
-					wptType wpt = new wptType();
-					fillWptType(trkpt, mgr, ref wpt);
-					ptsColl.Add(wpt);
+					foreach (XmlNode trkpt in trkpts) {
+						wptType wpt = new wptType();
+						fillWptType(trkpt, mgr, ref wpt);
+						ptsColl.Add(wpt);
+					}
+
+					segment.__trkptCollection = ptsColl;
+					segColl.Add(segment);
 				}
-
-				segment.__trkptCollection = ptsColl;
-				segColl.Add(segment);
 				trk.trksegCollection = segColl;
 				trkColl.Add(trk);
 			}

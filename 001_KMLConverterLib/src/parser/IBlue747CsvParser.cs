@@ -21,7 +21,7 @@ namespace KMLConverterLib.parser {
 		 * */
 		public override IGeoDocument parse(String filename) {
 			// The whole file is read into memory before any line is parsed.
-			FileStream fos = new FileStream(filename, FileMode.Open);
+			FileStream fos = new FileStream(filename, FileMode.Open, FileAccess.Read);
 			TextReader tr = new StreamReader(fos);
 			List<string> lines = new List<string>();
 

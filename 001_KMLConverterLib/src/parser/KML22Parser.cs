@@ -20,20 +20,21 @@ namespace KMLConverterLib.parser
 		{
 			IGeoDocument result = null;
 
-			// Any name containing ".kmz" is opened as a zip archive, and only its first ".kml"
-			// entry is read; with no such entry the result is null.
-			if (filename.Contains(".kmz")) //this is a zip file
+			// A name ending in ".kmz" in any case is opened as a zip archive, and only its first
+			// ".kml" entry is read; with no such entry the result is null. Archive and readers are
+			// closed after reading.
+			if (filename.ToLower().EndsWith(".kmz")) //this is a zip file
 			{
 
 				//open the zip file
-				ICSharpCode.SharpZipLib.Zip.ZipFile zipfile = new ICSharpCode.SharpZipLib.Zip.ZipFile(filename);
+				using (ICSharpCode.SharpZipLib.Zip.ZipFile zipfile = new ICSharpCode.SharpZipLib.Zip.ZipFile(filename))
 				//iterate over all files
 				foreach (ICSharpCode.SharpZipLib.Zip.ZipEntry zipentry in zipfile)
 				{
 					if (zipentry.IsFile && zipentry.Name.Contains(".kml"))
 					{
-						TextReader tr = new StreamReader(zipfile.GetInputStream(zipentry));
-						result = this.parse(tr);
+						using (TextReader tr = new StreamReader(zipfile.GetInputStream(zipentry)))
+							result = this.parse(tr);
 						break;
 					}
 				}
@@ -41,8 +42,8 @@ namespace KMLConverterLib.parser
 			}
 			else
 			{
-				TextReader tr = new StreamReader(filename);
-				result = this.parse(tr);
+				using (TextReader tr = new StreamReader(filename))
+					result = this.parse(tr);
 			}
 
 			return result;

@@ -33,12 +33,11 @@ namespace KMLConverterLib.parser
             XmlSerializer ser = new XmlSerializer(typeof(KmlType));
 
                 //KMZ handling:
-            if (filename.ToLower().Contains(".kmz"))
+            if (filename.ToLower().EndsWith(".kmz"))
             {
-                // The test is a substring in any case, as in ParserFactory, so a path holding
-                // ".kmz" or ".KMZ" anywhere takes this branch.
-                ZipFile file = new ZipFile(filename);
-
+                // The test is on the extension in any case, as in ParserFactory, so ".kmz" and
+                // ".KMZ" take this branch. The archive is closed on every way out.
+                using (ZipFile file = new ZipFile(filename))
                 foreach (ZipEntry entry in file)
                 {
                     // Only the first entry whose name contains ".kml" is read. An archive without
@@ -63,7 +62,7 @@ namespace KMLConverterLib.parser
             bool error=false;
             try
             {
-                FileStream re = new FileStream(path, FileMode.Open);
+                FileStream re = new FileStream(path, FileMode.Open, FileAccess.Read);
                 r = new XmlTextReader(re);
                 // A null resolver means no external DTDs or entities are fetched while reading.
                 r.XmlResolver = null;

@@ -25,7 +25,7 @@ namespace KMLConverterLib.parser
         public override IGeoDocument parse(string filename)
         {
 
-            FileStream fileStream = new FileStream(filename, FileMode.Open);
+            FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read);
             TextReader fileStreamReader = new StreamReader(fileStream);
 
 

@@ -36,7 +36,7 @@ namespace KMLConverterLib.parser {
 		public IGeoDocument parse(String filename) {
 			// Finds each XKoord/YKoord pair by text search; section headers and other keys are
 			// ignored.
-			FileStream fstream = new FileStream(filename, FileMode.Open);
+			FileStream fstream = new FileStream(filename, FileMode.Open, FileAccess.Read);
             TextReader reader = new StreamReader(fstream);
             List<Placemark> list = new List<Placemark> ();
             try {

@@ -15,7 +15,7 @@ namespace KMLConverterLib.parser
 
             #region littleHack
             // workaround, read file without xmldocument
-            FileStream fileStreamKML = new FileStream(filename, FileMode.Open);
+            FileStream fileStreamKML = new FileStream(filename, FileMode.Open, FileAccess.Read);
             TextReader textReaderKML = new StreamReader(fileStreamKML);
             string fileContent = null;
             int lineCount = 0;

@@ -18,7 +18,7 @@ namespace KMLConverterLib.parser
 		public IGeoDocument parse(string filename) {
 			
 			List<Placemark> l = new List<Placemark>();
-			FileStream fs = new FileStream(filename,FileMode.Open);
+			FileStream fs = new FileStream(filename,FileMode.Open,FileAccess.Read);
 			TextReader tr = new StreamReader(fs);
 			
 			string line = null;
@@ -50,6 +50,7 @@ namespace KMLConverterLib.parser
 				} catch(Exception) {
 				}
 			}
+			tr.Close();
 			
 			IGeoDocument d = new KMLConverterLib.magicmaps.MagicMapsDocument(l);
 			return d;

@@ -16,7 +16,7 @@ namespace KMLConverterLib.parser
             List<Placemark> placemarks = new List<Placemark>();
 
 
-            FileStream fileStream = new FileStream(filename, FileMode.Open);
+            FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read);
             TextReader fileStreamReader = new StreamReader(fileStream);
             String line = null;
             while ((line = fileStreamReader.ReadLine()) != null)
