@@ -93,6 +93,7 @@ namespace KMLConverterLib.parser {
 			form.Steplist = stepList;
 	
 			DialogResult result = form.ShowDialog();
+			form.Dispose();
 	
 			List<Placemark> list = new List<Placemark>();
 			int counter = 0;

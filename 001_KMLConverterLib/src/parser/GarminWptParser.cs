@@ -62,6 +62,8 @@ namespace KMLConverterLib.parser
             }
             catch (Exception)
             {
+                // A file that cannot be read is reported to the caller, not returned empty.
+                throw;
             }
 
             IGeoDocument doc = new GarminWptDocument(placemarks);

@@ -121,13 +121,16 @@ namespace KMLConverterLib.parser
             XmlWriterSettings set = new XmlWriterSettings();
                 set.Indent = true;
                 set.Encoding = Encoding.UTF8;
-            XmlWriter xw = XmlWriter.Create(filename,set);
-            // Only KML21Document is accepted. Any other document type throws InvalidCastException.
-            KML21Document k = (KML21Document)kml;
-            KmlType doc = k.KML;
-            ser.Serialize(xw, doc);
-            xw.Flush();
-            xw.Close();
+            using (XmlWriter xw = XmlWriter.Create(filename,set))
+            {
+                // Only KML21Document is accepted. Any other document type throws
+                // InvalidCastException, and the writer is still closed.
+                KML21Document k = (KML21Document)kml;
+                KmlType doc = k.KML;
+                ser.Serialize(xw, doc);
+                xw.Flush();
+                xw.Close();
+            }
         }
         public void exportToKML(String filename, IGeoDocument exportdoc)
         {
@@ -321,9 +324,9 @@ namespace KMLConverterLib.parser
             // error#2 document tags should be converted to folders
             try
             {
-                // This is a plain, case-sensitive text replace, so "Document" also changes inside
-                // names and descriptions.
-                content = content.Replace("Document", "Folder");
+                // Only the start and end tags are replaced, so "Document" in names and
+                // descriptions stays.
+                content = content.Replace("<Document", "<Folder").Replace("</Document", "</Folder");
                 FileUtils.writeContentToFile(filename2, content);
             }
             catch(Exception)

@@ -64,8 +64,9 @@ namespace KMLConverterLib.parser {
 					String xk = completetext.Substring(index2+1, index3-index2);
 					
 					// The Y value is the first ykoord after the X value, so the pairs are matched
-					// by order, not by their index numbers.
+					// by order, not by their index numbers; an X value with none after it ends the loop.
 					index3 = completetext.IndexOf ("ykoord", index2);
+					if(index3 < index2) break;
 					index3 = completetext.IndexOf ("=", index3+1);
 					index4 = completetext.IndexOf (" ", index3+1);
 					

@@ -176,10 +176,9 @@ namespace KMLConverterLib.parser
         public IParser getParser(String filename)
         {
             String path = filename;
-            // Lower-casing lets extensions match in any case.
-            filename = filename.ToLower();
-            // Extensions are found with Contains, not EndsWith, and the first test that matches
-            // wins. "data.kml.csv" gets the KML parser, and "a.csv.gpx" gets the CSV handling.
+            // Only the extension is tested, so a folder or name holding ".loc" or ".tk" before it
+            // does not count; lower-casing lets extensions match in any case.
+            filename = System.IO.Path.GetExtension(filename).ToLower();
             if (filename.Contains(".kml")||filename.Contains(".kmz"))
             {
                 this.parser = getParser(KML);
