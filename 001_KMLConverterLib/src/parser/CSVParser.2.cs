@@ -194,10 +194,10 @@ namespace KMLConverterLib.parser
 
 				placemark_string.Append(FileUtils.doReplace(p.PlacemarkDescription));
 				placemark_string.Append(Resource.csv_separator);
-				// Appending a double uses the current culture's number format.
-				placemark_string.Append(p.getPlacemarkpoint().getLatitude());
+				// Coordinates are written with a decimal point, whatever the machine's culture.
+				placemark_string.Append(p.getPlacemarkpoint().getLatitude().ToString(myCultureInfo));
 				placemark_string.Append(Resource.csv_separator);
-				placemark_string.Append(p.getPlacemarkpoint().getLongitude());
+				placemark_string.Append(p.getPlacemarkpoint().getLongitude().ToString(myCultureInfo));
 				placemark_string.Append(Resource.csv_separator);
 				placemark_string.Append(Resource.csvfinal);
 				placemark_string.AppendLine();
