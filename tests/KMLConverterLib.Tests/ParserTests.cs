@@ -146,6 +146,7 @@ namespace KMLConverterLib.Tests
         [InlineData("slip.tk", 2, 0)]
         [InlineData("iblue747.csv", 3, 0)]
         [InlineData("slip.kmz", 1, 0)]
+        [InlineData("slip.itn", 3, 0)]
         public void File_held_open_elsewhere_is_read_and_released(string name, int points, int lines)
         {
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);

@@ -48,7 +48,7 @@ namespace KMLConverterLib.kml.utils
 
         public static List<string> getSingleLinesOfFile(String path)
         {
-            FileStream fs = new FileStream(path, FileMode.Open);
+            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
             TextReader tr = new StreamReader(fs);
             List<String> strings = new List<string>();
             try
